@@ -1,0 +1,10 @@
+// TextParameter の話し手と場面
+public enum SelectCharacter
+{
+    None,
+}
+
+public enum SelectSituation
+{
+    None,
+}
