@@ -21,7 +21,7 @@ namespace UnityEngine
         /// <summary>Builds a named scene; false when the table has no such scene.</summary>
         public static Func<string, bool> scene_builder;
 
-        internal static readonly List<GameObject> objects = new List<GameObject>();
+        public static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Component> roots = new List<Component>();
         static readonly List<string> trace = new List<string>();
         static string pending_scene;
