@@ -124,4 +124,147 @@ public class StageTests
         Play.Do("select Item_Bowl_C", "Manager03.OnUpCookDishObj", "wait 3");
         KeyToNextStage(3);
     }
+
+    [Fact]
+    public void Stage04_register_fridge_door_ice_to_the_key()
+    {
+        var game = Play.Load("Stage04");
+        MenuAndFirstLine();
+        Play.Do("Manager04.OnItemCardDoll", back, "Manager04.OnItemCard", back, "Manager04.OnUpReziCode", tap);
+        Assert.Contains("label label: ステージ04セリフ 3", Play.trace);
+        Play.Do("select Item_Carddoll_01", "Manager04.OnUpReziCode", "wait 2", "select Item_Card", "Manager04.OnUpReziCode", "wait 3.5", tap, back);
+        Assert.Equal(new[] { "Item_Receipt" }, Play.Items());
+
+        Play.Do("Manager04.OnRefDoorLeftSt04");
+        Play.Do(Play.Repeat(3, "InputSt04.OnBtn 0", "wait 0.1"));
+        Play.Do(Play.Repeat(5, "InputSt04.OnBtn 1", "wait 0.1"));
+        Play.Do(Play.Repeat(4, "InputSt04.OnBtn 2", "wait 0.1"));
+        Play.Do("wait 2", tap, back, "Manager04.OnRefDoorLeftSt04", "Manager04.OnRefDoorRightSt04");
+        Assert.True(Play.Get<GameObject>(game, "common.refleft").activeSelf);
+        Assert.True(Play.Get<GameObject>(game, "common.refright").activeSelf);
+
+        Play.Do("Manager04.OnItemSorbetCold", back, "Manager04.OnItemRoomKey", back, "Manager04.OnScr06DoorSt04", "Manager04.OnUpRoomDoor", tap);
+        Assert.Contains("label label: 共通セリフ 0", Play.trace);
+        Play.Do("select Item_Key", "Manager04.OnUpRoomDoor", "wait 2", tap, back);
+        Assert.True(Play.Shown("views6"));
+
+        Play.Do("Manager04.OnItemCup", back, "select Item_ice_01", "select Item_ice_01", "select Item_Cold_Sorbet", "Manager04.OnUpItemCup", back);
+        Play.Do("Manager04.OnSt04CookObj", "select Item_ice_02", "Manager04.OnUpSt04Cook", tap, back);
+        Assert.Contains("label label: ステージ04セリフ 7", Play.trace);
+        Play.Do("Manager04.OnUpMintObj", "Manager04.OnItemMint", tap, back, back);
+        Play.Do("select Item_ice_02", "select Item_ice_02", "select Item_Mint", "Manager04.OnUpItemIce02", tap, back);
+        Play.Do("Manager04.OnSt04CookObj", "select Item_ice_03", "Manager04.OnUpSt04Cook", "wait 3.7");
+        KeyToNextStage(4);
+    }
+
+    [Fact]
+    public void Stage05_sauce_door_pan_meat_to_the_key()
+    {
+        var game = Play.Load("Stage05");
+        MenuAndFirstLine();
+        Play.Do("Manager05.OnItemFlypan", back, "Manager05.OnItemBinocular", back);
+        Play.Do("select Item_binocular_01", "select Item_binocular_01", "Manager05.OnUpItemBinocular", "Manager05.OnUpWindow");
+        Assert.True(Play.Shown("Up_WindowBinocular"));
+        Play.Do(back);
+
+        // A wrong taste is miss 1, six wrong pours miss 2, each undone on back; then the right order.
+        var miss1 = Play.Do("Manager05.OnKitchenSauce", "SauceSt05.OnSauceNum 0", "wait 2.1", "SauceSt05.OnTasteBtn", tap, back);
+        Assert.Contains("label label: ステージ05セリフ 9", miss1);
+        Play.Do("Manager05.OnKitchenSauce");
+        var miss2 = Play.Do(Play.Repeat(6, "SauceSt05.OnSauceNum 1", "wait 2.1"));
+        Assert.Contains("label label: ステージ05セリフ 7", miss2);
+        Assert.Contains("label label: ステージ05セリフ 14", Play.Do(tap, back));
+        Assert.False(Play.Get<GameObject>(game, "sauceinput.errorsauce").activeSelf);
+        Play.Do("Manager05.OnKitchenSauce");
+        foreach (var pour in new[] { 0, 1, 2, 1, 0, 2 }) { Play.Do("SauceSt05.OnSauceNum " + pour, "wait 2.1"); }
+        Play.Do("wait 1", tap, back);
+        Assert.Contains("Item_Sauce", Play.Items());
+        Assert.True(Play.Get<GameObject>(game, "st05col.itemkey").activeSelf);
+
+        Play.Do("Manager05.OnItemRoomKey", back, "Manager05.OnScr06DoorSt05", "select Item_Key", "Manager05.OnUpRoomDoor", "wait 2");
+        Assert.True(Play.Shown("views6"));
+
+        Play.Do("Manager05.OnCookFace", "Manager05.OnItemSponge", "wait 2.6", tap, back);
+        Play.Do("select Item_FryPan_01", "select Item_FryPan_01", "select Item_sponge_01", "Manager05.OnUpItemFlypan", tap, back);
+        Assert.Contains("label label: ステージ05セリフ 5", Play.trace);
+        Play.Do("Manager05.OnUpWaterSt05", "select Item_sponge_01", "Manager05.OnUpWaterSt05", tap, back);
+        Play.Do("select Item_FryPan_01", "select Item_FryPan_01", "select Item_sponge_02", "Manager05.OnUpItemFlypan", tap, back);
+        Assert.Contains("Item_FryPan_02", Play.Items());
+
+        Play.Do("Manager05.OnUpStoveFire", "select Item_FryPan_02", "Manager05.OnUpStoveConro", "Manager05.OnUpStoveFireSwitch", "wait 1");
+        Play.Do("Manager05.OnItemMeet", tap, back, "select Item_Meet_01", "Manager05.OnUpStoveFire", "wait 2", tap, back);
+        Assert.Contains("Item_Meet_02", Play.Items());
+        Play.Do("Manager05.OnSt05CookObj", "select Item_Sauce", "Manager05.OnUpSt05Cook", "select Item_Meet_02", "Manager05.OnUpSt05Cook", "wait 3.7");
+        KeyToNextStage(5);
+    }
+
+    [Fact]
+    public void Stage06_cheese_shelf_fridge_caviar_to_the_key()
+    {
+        var game = Play.Load("Stage06");
+        MenuAndFirstLine();
+        Play.Do("Manager06.OnItemKnife", back, "Manager06.OnCheese", "select Item_Knife", "Manager06.OnUpCheese", tap, back, back);
+        Play.Do("Manager06.OnItemNapkin", tap, "Manager06.OnItemNapkin", tap, back);
+        Assert.Contains("label label: ステージ06セリフ 5", Play.trace);
+        Play.Do("select Item_Napkin_01", "select Item_Napkin_01", "select Item_Cheese_01", "Manager06.OnUpItemNapkin", tap, back);
+        Assert.Equal(new[] { "Item_Napkin_Cheese" }, Play.Items());
+
+        var wrong = Play.Do("Manager06.OnUpKitShelfSt06", "KitShelfInputSt06.OnBtn 1", "wait 0.1", "KitShelfInputSt06.OnOkBtn", "wait 0.1");
+        Assert.Contains("show errorobj", wrong);
+        Play.Do("wait 1", tap);
+        foreach (var press in new[] { 0, 1, 3, 2 }) { Play.Do("KitShelfInputSt06.OnBtn " + press, "wait 0.1"); }
+        Play.Do("KitShelfInputSt06.OnOkBtn", "wait 0.1", tap, back, "wait 0.6");
+        Assert.True(Play.Get<GameObject>(game, "common.kitshelf").activeSelf);
+        Play.Do("Manager06.OnItemRecipe", tap, back);
+
+        Play.Do("Manager06.OnUpRefRightOpenDoor");
+        var code = new[] { 3, 2, 1, 5 };
+        for (int dial = 0; dial < 4; dial++) { Play.Do(Play.Repeat(code[dial], "RefInputSt06.OnBtn " + dial, "wait 0.1")); }
+        Play.Do(tap, back, "wait 0.6");
+        Assert.True(Play.Get<GameObject>(game, "st06up.refrightindoor").activeSelf);
+
+        Play.Do("Manager06.OnItemPlant", tap, "Manager06.OnUpItemPlant", tap, back);
+        Play.Do("Manager06.OnItemCaviar", tap, "Manager06.OnUpItemCaviar", "select Item_Spoon_02", "Manager06.OnUpItemCaviar", tap, back);
+        Play.Do("Manager06.OnItemDish", tap, "select Item_Spoon_01", "Manager06.OnUpItemDish", tap, back);
+        Assert.Contains("Item_Cheese_02", Play.Items());
+        Play.Do("select Item_Cheese_02", "Manager06.OnUpCookDish", "wait 3.7");
+        KeyToNextStage(6);
+    }
+
+    [Fact]
+    public void Stage07_cookie_star_door_chocolate_to_the_key()
+    {
+        var game = Play.Load("Stage07");
+        MenuAndFirstLine();
+        Play.Do("Manager07.OnItemScissors", back, "Manager07.OnItemBowl", back, "Manager07.OnItemStar", back, "Manager07.OnUpKitCookie", tap);
+        Assert.Contains("label label: ステージ07セリフ 4", Play.trace);
+        Play.Do("select Item_Star_Shape", "Manager07.OnUpKitCookie", tap, back);
+        Play.Do("Manager07.OnStoveSt07", "Manager07.OnUpStoveOpenSt07", "select Item_Cookie01", "Manager07.OnUpStoveOpenSt07", "wait 3.1");
+        Play.Do("Manager07.OnUpStoveOpenSt07", "Manager07.OnUpStoveOpenSt07", tap, back, back);
+        Play.Do("select Item_Cookie02", "select Item_Cookie02", "select Item_Bowl_Choco_01", "Manager07.OnUpItemCookie", back);
+        Assert.Contains("Item_Cookie03", Play.Items());
+
+        Play.Do("Manager07.OnHouseObjCam07", "Manager07.OnUpHouseDoor", "select Item_Cookie03", "Manager07.OnUpStarDoor", "wait 1.4");
+        Assert.True(Play.Get<GameObject>(game, "st07up.starhousedoor").activeSelf);
+        Play.Do("Manager07.OnStarInItem", tap, "Manager07.OnStarInItem", tap, back, back);
+        Assert.Contains("Item_Decorater", Play.Items());
+
+        Play.Do("select Item_Choco_Bag01", "select Item_Choco_Bag01", "select Item_Bowl_Choco_01", "Manager07.OnUpItemChoCoBag 1", tap, back);
+        Play.Do("Manager07.OnUpItemChocoBagRedLine 2", "Manager07.OnUpChocoBagRedLine 2", tap);
+        Assert.Contains("label label: ステージ07セリフ 6", Play.trace);
+        Play.Do("select Item_Scissors", "Manager07.OnUpChocoBagRedLine 2", "wait 0.9", tap, back);
+        Assert.Contains("Item_Choco_Bag03", Play.Items());
+
+        Play.Do("Manager07.OnChocoPlate", "select Item_Bowl_Choco_02", "Manager07.OnUpChocoPlate", "select Item_Decorater", "Manager07.OnUpChocoPlate");
+        Play.Do("place decoobj 0", "place decoobj 1.5", "place decoobj 3.5");
+        Assert.True(Play.Get<GameObject>(game, "st07col.chocoafter").activeSelf);
+        Play.Do("Manager07.OnUpChocoAfter", tap, back, back);
+
+        Play.Do("select Item_Choco", "Manager07.OnUpCookDish", "select Item_Choco_Bag03", "Manager07.OnUpCookDish");
+        Assert.True(Play.Shown("uidishinput"));
+        Play.Do("Gimmic_Keyboard_St07.TextInput wrong", "Gimmic_Keyboard_St07.TextCheck", tap);
+        Assert.Contains("label label: ステージ07セリフ 12", Play.trace);
+        Play.Do("select Item_Choco_Bag03", "Manager07.OnUpCookDish", "Gimmic_Keyboard_St07.TextInput " + Scenes.st07_answer_a, "Gimmic_Keyboard_St07.TextCheck", "wait 3.7");
+        KeyToNextStage(7);
+    }
 }
