@@ -74,15 +74,21 @@ public static class Host
         var args = words.Skip(1).ToArray();
         var m = Types(target.GetType())
             .SelectMany(x => x.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            .FirstOrDefault(x => x.Name == method && (x.GetParameters().Length == args.Length
-                || (x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(string))));
+            .Where(x => x.Name == method)
+            .OrderBy(x => x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(string) ? 1 : 0)
+            .FirstOrDefault(x => Takes(x.GetParameters(), args.Length) || Takes(x.GetParameters(), 1) && x.GetParameters()[0].ParameterType == typeof(string));
         if (m == null) { return "no method " + method + " on " + type + " taking " + args.Length + " argument(s)"; }
         var ps = m.GetParameters();
-        if (ps.Length == 1 && ps[0].ParameterType == typeof(string)) { args = new[] { rest }; }
-        var values = ps.Select((p, i) => Value(p.ParameterType, args[i])).ToArray();
+        if (!Takes(ps, args.Length)) { args = new[] { rest }; }
+        var values = ps.Select((p, i) => i < args.Length ? Value(p.ParameterType, args[i]) : p.DefaultValue).ToArray();
         var result = m.Invoke(target, values);
         if (result is IEnumerator) { ((MonoBehaviour)target).StartCoroutine((IEnumerator)result); }
         return null;
+    }
+
+    static bool Takes(ParameterInfo[] ps, int count)
+    {
+        return count <= ps.Length && ps.Skip(count).All(p => p.HasDefaultValue);
     }
 
     static IEnumerable<Type> Types(Type t)
