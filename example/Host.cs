@@ -43,6 +43,10 @@ public static class Host
         {
             return "missing argument in: " + line.Trim();
         }
+        catch (TargetInvocationException e)
+        {
+            return words[0] + " threw " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
+        }
         Engine.Frame();
         return null;
     }

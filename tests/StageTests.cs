@@ -111,7 +111,8 @@ public class StageTests
         Play.Do("Manager03.OnItemSorbet", tap, back, "select Item_Sorbet_01", "Manager03.OnUpRefCase");
         Assert.Equal("Item_St03_Sorbet_02_u", game.item.item_state);
 
-        Play.Do("Manager03.OnUpItemBowlA", "select Item_Bowl_B", "Manager03.OnBowlIn", "wait 2.1", "Manager03.OnBowlIn");
+        Play.Do("Manager03.OnUpItemBowlA", "select Item_Bowl_B", "Manager03.OnBowlIn", "wait 2.1", "Manager03.OnBowlIn", "pointer 120 340 down");
+        Assert.Equal(120f, Play.Get<GameObject>(game, "st03up.whiskuse").transform.position.x);
         Play.Do(Play.Repeat(2, "BowlShake.OnTriggerExit Col01", "BowlShake.OnTriggerExit Col02", "BowlShake.OnTriggerExit Col03", "BowlShake.OnTriggerExit Col04"));
         Assert.Equal(0.5f, Play.Get<GameObject>(game, "st03up.bowlkanse").GetComponent<TweenAlpha>().to);
         Play.Do("wait 1", "Manager03.OnBowlIn", "wait 2.1", "Manager03.OnBowlIn");
