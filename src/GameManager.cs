@@ -39,6 +39,7 @@ public abstract class GameManager : MonoBehaviour
             screen.views[i].SetActive(i == 0);
         }
         item.items.Clear();
+        ItemBoxUpdate();
         ui.text.window.SetActive(false);
         ui.tool.top.obj.SetActive(true);
         ui.tool.action.obj.SetActive(false);
@@ -97,7 +98,7 @@ public abstract class GameManager : MonoBehaviour
 
     void ViewChange(int num)
     {
-        screen.views[view_num].SetActive(false);
+        if (num != view_num) screen.views[view_num].SetActive(false);
         view_num = num;
         screen.views[view_num].SetActive(true);
         LocationEvent(view_num + 1);
