@@ -66,7 +66,6 @@ public class TweenAlpha : UITweener
 {
     public float from = 0f;
     public float to = 1f;
-    public float value { get { return from + (to - from) * tweenFactor; } }
 }
 
 public class TweenPosition : UITweener { }

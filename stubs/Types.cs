@@ -17,7 +17,6 @@ namespace UnityEngine
         public static Vector3 down { get { return new Vector3(0, -1, 0); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return string.Format("({0}, {1}, {2})", x, y, z); }
     }
 
     public struct Color
@@ -172,15 +171,8 @@ namespace UnityEngine
         internal static void EndFrame() { down = up = false; }
     }
 
-    public static class Time
-    {
-        public static float time { get { return (float)Engine.time; } }
-        public static float deltaTime { get { return Engine.frame_time; } }
-    }
-
     public static class Screen
     {
-        public static int width { get { return 1080; } }
         public static int height { get { return 1920; } }
     }
 
