@@ -23,6 +23,7 @@ public class SauceSt05 : MonoBehaviour {
     bool isclear;
 
     public void Init(){
+        saucecnt = 0;
         pushes.Clear();
     }
 
@@ -55,6 +56,7 @@ public class SauceSt05 : MonoBehaviour {
         if (!isclear){
             for (int i = 0; i < saucecols.Count; i++) { saucecols[i].enabled = false; }
             if (MyExtention.ListEqual(pushes, answers)){
+                isclear = true;
                 mana.SauceMakeOk();
             }else{
                 // A wrong taste restarts the count and the recorded order together so they stay in
@@ -70,6 +72,7 @@ public class SauceSt05 : MonoBehaviour {
         if (!isclear) {
             for (int i = 0; i < saucecols.Count; i++) { saucecols[i].enabled = false; }
             if (MyExtention.ListEqual(pushes, answers)) {
+                isclear = true;
                 mana.SauceMakeOk();
             } else {
                 saucecnt = 0;

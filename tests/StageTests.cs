@@ -176,10 +176,12 @@ public class StageTests
         Assert.Contains("label label: ステージ05セリフ 7", miss2);
         Assert.Contains("label label: ステージ05セリフ 14", Play.Do(tap, back));
         Assert.False(Play.Get<GameObject>(game, "sauceinput.errorsauce").activeSelf);
+        // A view left midway starts the count afresh; once made, the taste button makes no more.
+        Play.Do("Manager05.OnKitchenSauce", "SauceSt05.OnSauceNum 2", "wait 2.1", "SauceSt05.OnSauceNum 2", "wait 2.1", back);
         Play.Do("Manager05.OnKitchenSauce");
         foreach (var pour in new[] { 0, 1, 2, 1, 0, 2 }) { Play.Do("SauceSt05.OnSauceNum " + pour, "wait 2.1"); }
-        Play.Do("wait 1", tap, back);
-        Assert.Contains("Item_Sauce", Play.Items());
+        Play.Do("wait 1", tap, back, "SauceSt05.OnTasteBtn", "wait 1.1");
+        Assert.Single(Play.Items(), "Item_Sauce");
         Assert.True(Play.Get<GameObject>(game, "st05col.itemkey").activeSelf);
 
         Play.Do("Manager05.OnItemRoomKey", back, "Manager05.OnScr06DoorSt05", "select Item_Key", "Manager05.OnUpRoomDoor", "wait 2");
