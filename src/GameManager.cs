@@ -85,7 +85,7 @@ public abstract class GameManager : MonoBehaviour
 
         if (direction == "left") num = (num + count - 1) % count;
         else if (direction == "right") num = (num + 1) % count;
-        else num = 0;
+        else num = -first;       // 正面: 最初の部屋の1番へ（次の部屋からの戻り道）
 
         ViewChange(first + num);
     }

@@ -38,7 +38,7 @@ public class ControlTests
     }
 
     [Fact]
-    public void Moving_wraps_round_each_room_and_drops_a_press_within_the_lock()
+    public void Moving_wraps_round_each_room_center_leads_back_and_a_press_within_the_lock_drops()
     {
         Play.Load("Stage00");
         Assert.Contains("sound move02", Play.Do("BtnManager.BtnMoveLeft"));
@@ -59,7 +59,9 @@ public class ControlTests
         Assert.True(Play.Shown("views6"));
         Play.Do("BtnManager.BtnMoveLeft");
         Assert.True(Play.Shown("views9"));
-        Assert.False(Play.Shown("views0"));
+        Play.Do("BtnManager.BtnMoveCenter");
+        Assert.True(Play.Shown("views0"));
+        Assert.False(Play.Shown("views9"));
     }
 
     class ViewProbe : Manager00
@@ -74,8 +76,8 @@ public class ControlTests
         Engine.scene_builder = name => { Engine.Build(typeof(ViewProbe), typeof(BtnManager)); return true; };
         Engine.LoadScene("probe");
         Engine.Run(0.1);
-        Play.Do("BtnManager.BtnMoveLeft", "BtnManager.BtnMoveCenter", "GameManager.OnScr06Move", "BtnManager.BtnMoveRight");
-        Assert.Equal(new[] { 6, 1, 7, 8 }, Engine.Find<ViewProbe>().events);
+        Play.Do("BtnManager.BtnMoveLeft", "BtnManager.BtnMoveCenter", "GameManager.OnScr06Move", "BtnManager.BtnMoveRight", "BtnManager.BtnMoveCenter");
+        Assert.Equal(new[] { 6, 1, 7, 8, 1 }, Engine.Find<ViewProbe>().events);
     }
 
     [Fact]

@@ -186,6 +186,11 @@ public class StageTests
 
         Play.Do("Manager05.OnItemRoomKey", back, "Manager05.OnScr06DoorSt05", "select Item_Key", "Manager05.OnUpRoomDoor", "wait 2");
         Assert.True(Play.Shown("views6"));
+        // Center leads back to the first room, whose open door then leads in again.
+        Play.Do("BtnManager.BtnMoveCenter", "BtnManager.BtnMoveLeft");
+        Assert.True(Play.Shown("views5"));
+        Play.Do("Manager05.OnScr06DoorSt05");
+        Assert.True(Play.Shown("views6"));
 
         Play.Do("Manager05.OnCookFace", "Manager05.OnItemSponge", "wait 2.6", tap, back);
         Play.Do("select Item_FryPan_01", "select Item_FryPan_01", "select Item_sponge_01", "Manager05.OnUpItemFlypan", tap, back);
