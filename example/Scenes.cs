@@ -57,6 +57,11 @@ public static class Scenes
             case "Stage01":
                 Event(Engine.Find<Name_KeyBoard>(), "Ok").AddListener(((Manager01)game).NameAfter);
                 break;
+            case "Stage03":
+                // The manner book's covers start shown, opposite their pages (OnUpItemBook toggles both).
+                GameObject.Find("bookobj").SetActive(true);
+                GameObject.Find("bookobj02").SetActive(true);
+                break;
             case "Stage07":
                 var st07 = Engine.Find<Gimmic_Keyboard_St07>();
                 st07.answer_textA = new[] { st07_answer_a };
@@ -64,6 +69,9 @@ public static class Scenes
                 Event(st07, "clearA").AddListener(((Manager07)game).KeyInputOk);
                 Event(st07, "clearB").AddListener(((Manager07)game).KeyInputOk);
                 Event(st07, "faild").AddListener(((Manager07)game).KeyInputNg);
+                // The chocolate's mask starts at x -5 (nowmaskpos), 3.4 behind the decorator.
+                GameObject.Find("decomask").transform.localPosition = new Vector3(-5f, 0f, 0f);
+                GameObject.Find("decoobj").transform.localPosition = new Vector3(-1.6f, 0f, 0f);
                 break;
             case "Result":
                 ((ResultManager)game).resultobj.AddComponent<Result>();

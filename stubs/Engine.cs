@@ -29,6 +29,13 @@ namespace UnityEngine
 
         public static void Log(string line) { trace.Add(line); }
 
+        /// <summary>A script's exception goes on the trace in one line, as the engine logs it.</summary>
+        internal static void Fault(MonoBehaviour script, Exception e)
+        {
+            if (e is TargetInvocationException && e.InnerException != null) { e = e.InnerException; }
+            Log("exception in " + script.GetType().Name + ": " + e.GetType().Name + ": " + e.Message.Replace('\n', ' '));
+        }
+
         public static List<string> TakeTrace()
         {
             var lines = new List<string>(trace);
@@ -309,7 +316,9 @@ namespace UnityEngine
             for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 var m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null) { return m.Invoke(this, null); }
+                if (m == null) { continue; }
+                try { return m.Invoke(this, null); }
+                catch (TargetInvocationException e) { Engine.Fault(this, e); return null; }
             }
             return null;
         }
@@ -354,7 +363,8 @@ namespace UnityEngine
             coroutines.RemoveAll(co => co.done);
         }
 
-        static void Step(Coroutine co)
+        /// <summary>Runs the coroutine to its next wait; an exception stops only this one.</summary>
+        void Step(Coroutine co)
         {
             co.stepped = Engine.frame;
             while (!co.done)
@@ -363,7 +373,10 @@ namespace UnityEngine
                 if (Engine.time < co.wait_until - 1e-6) { return; }
                 co.wait_for = null;
                 var top = co.stack.Peek();
-                if (!top.MoveNext())
+                bool moved;
+                try { moved = top.MoveNext(); }
+                catch (Exception e) { Engine.Fault(this, e); co.done = true; return; }
+                if (!moved)
                 {
                     co.stack.Pop();
                     co.done = co.stack.Count == 0;

@@ -121,6 +121,13 @@ public class PartTests
         Play.Do("SimpleSaveSystem.LoadGame 3");
         Assert.False(save.save[1].stage_objects[0].activeSelf);
         Assert.True(save.save[2].init_objects[0].activeSelf);
+
+        // A count past the scene's chapters throws in the stage's start: on the trace, and play goes on.
+        GameEngine.stage_num = 3;
+        Play.Do(Play.Repeat(8, "SimpleSaveSystem.SaveGame"));
+        var load = Play.Do("load Stage03", "BtnManager.StMenuClose");
+        Assert.Contains(load, l => l.StartsWith("exception in Manager03: ArgumentOutOfRangeException"));
+        Assert.Contains("show tool_move", load);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -98,7 +99,10 @@ public class StageTests
     {
         var game = Play.Load("Stage03");
         MenuAndFirstLine();
-        Play.Do("Manager03.OnItemBook", "select Item_Mannerbook01", "select Item_Mannerbook01", "Manager03.OnUpItemBook", "Manager03.OnItemRecipe", back);
+        // A tap on the book turns the cover into the page.
+        var page = Play.Do("Manager03.OnItemBook", "select Item_Mannerbook01", "select Item_Mannerbook01", "Manager03.OnUpItemBook");
+        Assert.Equal(new[] { "hide bookobj", "show bookpage1" }, page.Where(l => l.Contains(" book")));
+        Play.Do("Manager03.OnItemRecipe", back);
         Assert.Equal(new[] { "Item_Mannerbook02", "Item_recipe" }, Play.Items());
         Play.Do("Manager03.OnUpKitchenShelfDoor");
         Play.Do(Play.Repeat(8, "InputSt03.OnBtn 0", "wait 0.1"));
@@ -264,7 +268,11 @@ public class StageTests
         Assert.Contains("Item_Choco_Bag03", Play.Items());
 
         Play.Do("Manager07.OnChocoPlate", "select Item_Bowl_Choco_02", "Manager07.OnUpChocoPlate", "select Item_Decorater", "Manager07.OnUpChocoPlate");
-        Play.Do("place decoobj 0", "place decoobj 1.5", "place decoobj 3.5");
+        // Each piece shows when the drag reaches it, none before.
+        Assert.DoesNotContain("show decok01", Play.trace);
+        Assert.Equal(new[] { "show decok01" }, Play.Do("place decoobj 0").Where(l => l.Contains("decok")));
+        Assert.Equal(new[] { "show decok02" }, Play.Do("place decoobj 1.5").Where(l => l.Contains("decok")));
+        Play.Do("place decoobj 3.5");
         Assert.True(Play.Get<GameObject>(game, "st07col.chocoafter").activeSelf);
         Play.Do("Manager07.OnUpChocoAfter", tap, back, back);
 
