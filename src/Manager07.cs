@@ -73,7 +73,7 @@ public class Manager07 : GameManager
             // behind the recorded position. Example: decorator at 1.5 places the mask at -1.9.
             if (nowmaskpos <= objpos - 3.4f)
             {
-                nowmaskpos = maskpos;
+                nowmaskpos = objpos - 3.4f;
                 st07up.decomask.transform.localPosition =
                     new Vector3(objpos - 3.4f, st07up.decomask.transform.localPosition.y, -0.01f);
 

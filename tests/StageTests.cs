@@ -272,6 +272,9 @@ public class StageTests
         Assert.DoesNotContain("show decok01", Play.trace);
         Assert.Equal(new[] { "show decok01" }, Play.Do("place decoobj 0").Where(l => l.Contains("decok")));
         Assert.Equal(new[] { "show decok02" }, Play.Do("place decoobj 1.5").Where(l => l.Contains("decok")));
+        // The mask trails the decorator by 3.4 and never slides back when the drag goes back.
+        Play.Do("place decoobj 0");
+        Assert.Equal(-1.9, Play.Get<GameObject>(game, "st07up.decomask").transform.localPosition.x, 3);
         Play.Do("place decoobj 3.5");
         Assert.True(Play.Get<GameObject>(game, "st07col.chocoafter").activeSelf);
         Play.Do("Manager07.OnUpChocoAfter", tap, back, back);
