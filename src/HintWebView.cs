@@ -64,8 +64,8 @@ public class HintWebView : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		var UICamera = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>();
-		var p = UICamera.WorldToScreenPoint(transform.position);
+		var ui_camera = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>();
+		var p = ui_camera.WorldToScreenPoint(transform.position);
 		// Screen y grows upward, so this is the distance from the top edge: height 1920 and p.y
 		// 1500 give 420.
 		top = Mathf.CeilToInt(Screen.height - p.y);

@@ -98,15 +98,15 @@ public class Manager07 : GameManager
     protected override void Gimmic(Transform obj3d = null, Transform obj2d = null)
     {
         base.Gimmic(obj3d, obj2d);
-        string g3 = string.Empty;
-        string g2 = string.Empty;
+        string name3d = string.Empty;
+        string name2d = string.Empty;
         if (obj3d != null)
         {
-            g3 = obj3d.name;
+            name3d = obj3d.name;
         }
         if (obj2d != null)
         {
-            g2 = obj2d.name;
+            name2d = obj2d.name;
         }
 
     }

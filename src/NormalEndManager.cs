@@ -23,7 +23,7 @@ public class NormalEndManager : GameManager {
     public GameObject result;
 
     private int necnt = 0; 
-    private int bbbtn = 0;
+    private int blackbackcnt = 0;
     private string line_url;
 
     protected override IEnumerator Start()
@@ -133,7 +133,7 @@ public class NormalEndManager : GameManager {
 
     /// <summary>
     /// num picks the step; 0 and 4 come from BackBtnAction, 1 to 3 from OnBlackBackBtn through
-    /// bbbtn.
+    /// blackbackcnt.
     /// </summary>
     IEnumerator IBlackAfter(int num)
     {
@@ -180,14 +180,14 @@ public class NormalEndManager : GameManager {
     public void OnBlackBackBtn()
     {
         AudioController.Play( "up" );
-        // bbbtn runs 1, 2, 3 after the first black screen, then jumps the steps to 4, so the
-        // fourth press after the second black screen opens the result screen.
-        bbbtn += 1;
+        // blackbackcnt runs 1, 2, 3 after the first black screen, then jumps the steps to 4, so
+        // the fourth press after the second black screen opens the result screen.
+        blackbackcnt += 1;
         blackbackbtn.SetActive(false);
 
-        if (bbbtn != 4)
+        if (blackbackcnt != 4)
         {
-            StartCoroutine( IBlackAfter(bbbtn) );
+            StartCoroutine( IBlackAfter(blackbackcnt) );
         }else {
             label04.PlayReverse();
             // Shortened so the last caption fades out with the other one.

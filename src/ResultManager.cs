@@ -49,10 +49,10 @@ public class ResultManager : GameManager
     {
         base.Gimmic(obj3d, obj2d);
 
-        string character_name = string.Empty;
-        string gimmic_2dname  = string.Empty;
-        if (obj3d != null) { character_name = obj3d.name; }
-        if (obj2d != null) { gimmic_2dname  = obj2d.name; }
+        string gimmic_3dname = string.Empty;
+        string gimmic_2dname = string.Empty;
+        if (obj3d != null) { gimmic_3dname = obj3d.name; }
+        if (obj2d != null) { gimmic_2dname = obj2d.name; }
     }
 
     public override void LocationEvent(int screen_num)

@@ -31,9 +31,9 @@ public class TableChange : MonoBehaviour
             if (firsttap != num)
             {
                 // Only sprites swap; both items stay where they are.
-                Sprite hoge = objs[firsttap].sprite;
+                Sprite firstsprite = objs[firsttap].sprite;
                 objs[firsttap].sprite = objs[num].sprite;
-                objs[num].sprite = hoge;
+                objs[num].sprite = firstsprite;
             }
         }
     }
