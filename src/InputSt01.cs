@@ -114,7 +114,7 @@ public class InputSt01 : MonoBehaviour
         {
             cols[a].enabled = true;
         }
-        errorobj.SetActive(false); ;
+        errorobj.SetActive(false);
         mana.ui.tool.top.obj.SetActive(true);
         mana.ui.tool.action.obj.SetActive(true);
         mana.up_screen.allblocker.SetActive(false);

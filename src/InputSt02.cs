@@ -26,18 +26,8 @@ public class InputSt02 : MonoBehaviour
         btns = new List<GameObject>();
         btncols = new List<Collider>();
 
-        List<int> initpush = new List<int>();
-        initpush.Add(0);
-        initpush.Add(0);
-        initpush.Add(0);
-        this.pushes = initpush;
-
-
-        List<int> initanswer = new List<int>();
-        initanswer.Add(6);
-        initanswer.Add(2);
-        initanswer.Add(1);
-        this.answers = initanswer;
+        pushes = new List<int> { 0, 0, 0 };
+        answers = new List<int> { 6, 2, 1 };
     }
 
     public void OnBtn(int num)

@@ -25,12 +25,7 @@ public class KitShelfInputSt06 : MonoBehaviour
     public KitShelfInputSt06()
     {
         pushes = new List<int>();
-        List<int> a = new List<int>();
-        a.Add(0);
-        a.Add(1);
-        a.Add(3);
-        a.Add(2);
-        answers = a;
+        answers = new List<int> { 0, 1, 3, 2 };
     }
 
     /// <summary>

@@ -111,7 +111,7 @@ public class Manager03 : GameManager
             // The whisk follows the pointer only while the bowl is in and a drag is held.
             if (iswhiskin)
             {
-                Vector3 objPos = (main_camera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -2)));
+                Vector3 objPos = main_camera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -2));
                 st03up.whiskuse.transform.position=objPos;
             }
         }

@@ -447,7 +447,7 @@ public class Manager05 : GameManager {
 				if(isfire) {
 					// Sets full opacity and disables its TweenAlpha, so the pan-with-fire sprite
 					// stays steady instead of tweening.
-					st05up.stovefirefly.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+					st05up.stovefirefly.GetComponent<SpriteRenderer>().color = Color.white;
 					st05up.stovefirefly.GetComponent<TweenAlpha>().enabled = false;
 					st05up.stovefirefly.SetActive(true);					// フライパン表示
 					

@@ -68,14 +68,13 @@ public class Manager07 : GameManager
         if (!ischococut && isdecoon)
         {
             var objpos = st07up.decoobj.transform.localPosition.x;
-            var maskpos = st07up.decomask.transform.localPosition.x;
             // The mask trails the decorator by 3.4 units and only moves when the target is not
             // behind the recorded position. Example: decorator at 1.5 places the mask at -1.9.
             if (nowmaskpos <= objpos - 3.4f)
             {
                 nowmaskpos = objpos - 3.4f;
                 st07up.decomask.transform.localPosition =
-                    new Vector3(objpos - 3.4f, st07up.decomask.transform.localPosition.y, -0.01f);
+                    new Vector3(nowmaskpos, st07up.decomask.transform.localPosition.y, -0.01f);
 
                 // Decoration pieces appear at decorator x 0, 1.5 and 3.43. They stay shown even if
                 // the decorator is dragged back.

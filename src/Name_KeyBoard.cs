@@ -36,8 +36,7 @@ public class Name_KeyBoard : MonoBehaviour {
             // string is saved as is.
             if (input_text.Length >= 8)
             {
-                string saveName = input_text.Substring(0, 8);
-                PlayerPrefs.SetString("キャラ名", saveName);
+                PlayerPrefs.SetString("キャラ名", input_text.Substring(0, 8));
             }
             else
             {

@@ -56,8 +56,6 @@ public class SimpleSaveSystem : MonoBehaviour {
 	//リザルトから始める場合は、リザルト前の記録を一度すべて解除しておく
 	public IEnumerator LoadGame (int stage_num){
 		
-		int init_object_count = 0;
-
 		int chapter = PlayerPrefs.GetInt ("stage0"+stage_num+"_chapter",0);
 
 
