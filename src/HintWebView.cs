@@ -108,7 +108,7 @@ public class HintWebView : MonoBehaviour
 		{
 			try
 			{
-				String url = PublicMethod.StringBuild(new object[] { ServerExamination.BaseURL, "hint.php", "?os=", "android", "&stage=", id, "&adenable=", AdUtility.IsAd ? "adon" : "adoff" });
+				string url = PublicMethod.StringBuild(new object[] { ServerExamination.BaseURL, "hint.php", "?os=", "android", "&stage=", id, "&adenable=", AdUtility.IsAd ? "adon" : "adoff" });
 				this.__url = url;
 				webviewobj.LoadURLWithData(url);
 				Debug.Log(url);

@@ -28,7 +28,7 @@ public class Manager05 : GameManager {
 	/// whichever was set first.
 	/// </summary>
 	bool isflyput;		// フラにパン置いたよ
-	bool isfire;		// フラにパン置いたよ
+	bool isfire;		// 火をつけたよ
 	/// <summary>
 	/// Meat and sauce may be placed in either order. Whichever arrives second starts ICookOk.
 	/// </summary>
